@@ -936,4 +936,142 @@ namespace Prinelix.DataExportControl
 		#endregion
 
 	}
+
+	/// <summary>
+	/// Container to hold properties relating to html export format
+	/// </summary>
+	public class HTMLFormat
+	{
+		public HTMLFormat()
+		{
+		}
+
+		#region Properties
+
+		/// <summary>
+		/// Path and filename of html file to export to
+		/// </summary>
+		public string FilePath 
+		{
+			get {return m_FilePath;} 
+			set {m_FilePath = value;} 
+		}
+
+		/// <summary>
+		/// Whether or not to include data column headings in exported data
+		/// </summary>
+		public bool IncludeHeadings 
+		{
+			get {return m_IncludeHeadings;} 
+			set {m_IncludeHeadings = value;} 
+		}
+
+		/// <summary>
+		/// Title of the html page
+		/// </summary>
+		public string Title 
+		{
+			get {return m_Title;} 
+			set {m_Title = value;} 
+		}
+
+		/// <summary>
+		/// Width of the table border
+		/// </summary>
+		public int BorderSize 
+		{
+			get {return m_BorderSize;} 
+			set {m_BorderSize = value;} 
+		}
+
+		/// <summary>
+		/// Colour of the table border
+		/// </summary>
+		public Color BorderColor 
+		{
+			get {return m_BorderColor;} 
+			set {m_BorderColor = value;} 
+		}
+
+		/// <summary>
+		/// Space between the border of each cell and its contents
+		/// </summary>
+		public int CellPadding 
+		{
+			get {return m_CellPadding;} 
+			set {m_CellPadding = value;} 
+		}
+
+		/// <summary>
+		/// Space between cells
+		/// </summary>
+		public int CellSpacing 
+		{
+			get {return m_CellSpacing;} 
+			set {m_CellSpacing = value;} 
+		}
+
+		#endregion
+
+		#region Private Variables
+		string m_FilePath = @"c:\DataExport.html";
+		bool m_IncludeHeadings = true;
+		string m_Title = "";
+		int m_BorderSize = 1;
+		Color m_BorderColor = Color.Black;
+		int m_CellPadding = 0;
+		int m_CellSpacing = 0;
+
+		#endregion
+
+	}
+
+	/// <summary>
+	/// Container to hold properties relating to text export format
+	/// </summary>
+	public class TextFormat
+	{
+		public TextFormat()
+		{
+		}
+
+		#region Properties
+
+		/// <summary>
+		/// Path and filename of text file to export to
+		/// </summary>
+		public string FilePath 
+		{
+			get {return m_FilePath;} 
+			set {m_FilePath = value;} 
+		}
+
+		/// <summary>
+		/// Whether or not to include data column headings in exported data
+		/// </summary>
+		public bool IncludeHeadings 
+		{
+			get {return m_IncludeHeadings;} 
+			set {m_IncludeHeadings = value;} 
+		}
+
+		/// <summary>
+		/// String written after each column
+		/// </summary>
+		public string ColumnDelimiter 
+		{
+			get {return m_ColumnDelimiter;} 
+			set {m_ColumnDelimiter = value;} 
+		}
+
+		#endregion
+
+		#region Private Variables
+		string m_FilePath = @"c:\DataExport.txt";
+		bool m_IncludeHeadings = true;
+		string m_ColumnDelimiter = ",";
+
+		#endregion
+
+	}
 }
