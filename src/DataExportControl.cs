@@ -340,6 +340,8 @@ namespace Prinelix.DataExportControl
 
 		private void ExportDataTableToHTML(DataTable table)
 		{
+			StreamWriter sw = null;
+
 			// Perform export to HTML, handle any errors
 			try
 			{
@@ -347,7 +349,7 @@ namespace Prinelix.DataExportControl
 
 				// Create new StreamWriter for new file (using provided name),
 				// write start of html etc.
-				StreamWriter sw = new StreamWriter(m_HTMLformat.FilePath);
+				sw = new StreamWriter(m_HTMLformat.FilePath);
 				sw.WriteLine("<HTML>");
 				sw.WriteLine();
 				sw.WriteLine("<HEAD>");
@@ -436,17 +438,25 @@ namespace Prinelix.DataExportControl
 			{
 				MessageBox.Show(e.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
+			finally
+			{
+				// Close the file on failure too, so that it is not left open and locked
+				if (sw != null)
+					sw.Close();
+			}
 		}
 
 		private void ExportDataTableToText(DataTable table)
 		{
+			StreamWriter sw = null;
+
 			// Perform export to text file, handle any errors
 			try
 			{
 				string t;
 
 				// Create new StreamWriter for new file (using provided name)
-				StreamWriter sw = new StreamWriter(m_TextFormat.FilePath);
+				sw = new StreamWriter(m_TextFormat.FilePath);
 
 				// Export column headings
 				if (m_TextFormat.IncludeHeadings)
@@ -497,6 +507,12 @@ namespace Prinelix.DataExportControl
 			{
 				MessageBox.Show(e.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
+			finally
+			{
+				// Close the file on failure too, so that it is not left open and locked
+				if (sw != null)
+					sw.Close();
+			}
 		}
 
 		private void ExportDataTableToExcel(DataTable table)
@@ -505,7 +521,7 @@ namespace Prinelix.DataExportControl
 			int n;
 
 			//Create COM Objects. Create a COM object for everything that is referenced
-			Excel.Application xlApp;
+			Excel.Application xlApp = null;
 			Excel._Workbook xlWorkBook;
 			Excel.Workbooks xlWorkBooks;
 			Excel.Sheets xlWorkSheets;
@@ -572,6 +588,12 @@ namespace Prinelix.DataExportControl
 			catch (Exception e)
 			{
 				MessageBox.Show(e.Message);
+				// Excel was never shown, so quit it without saving rather than leave it running hidden
+				if (xlApp != null && !xlApp.Visible)
+				{
+					xlApp.DisplayAlerts = false;
+					xlApp.Quit();
+				}
 			}
 		}
 

@@ -41,6 +41,17 @@ namespace Prinelix.DataExportControl.Tests
 			return File.ReadAllLines(path).Where(l => l.Length > 0).ToArray();
 		}
 
+		/// <summary>
+		/// Exports after a source column has gone from the table: the error is shown in a message
+		/// box, which is answered here, and the file must not stay open
+		/// </summary>
+		static void FailedExportReleasesFile(DataExportControl export, string path)
+		{
+			export.DataTable.Columns.Remove("Qty");
+			AnswerDialog<Form>(export.Export, f => {}, DialogResult.OK);
+			File.WriteAllText(path, "");
+		}
+
 		#region Export jobs
 		[Fact]
 		public void HtmlExportWritesEncodedFormattedTable()
@@ -68,6 +79,7 @@ namespace Prinelix.DataExportControl.Tests
 
 			export.HTMLFormat.IncludeHeadings = false;
 			Assert.DoesNotContain(ExportLines(export, path), l => l.Contains("<TH>"));
+			FailedExportReleasesFile(export, path);
 		}
 
 		[Fact]
@@ -80,6 +92,7 @@ namespace Prinelix.DataExportControl.Tests
 
 			export.TextFormat.IncludeHeadings = false;
 			Assert.Equal(new[] {"Bolt <M6>|12|", "Nut|[null]|"}, ExportLines(export, path));
+			FailedExportReleasesFile(export, path);
 		}
 
 		[Fact]

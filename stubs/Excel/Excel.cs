@@ -25,8 +25,25 @@ namespace Excel
 			set {m_Visible = value;}
 		}
 
+		/// <summary>
+		/// Only holds its value: there are no alerts to show
+		/// </summary>
+		public bool DisplayAlerts
+		{
+			get {return m_DisplayAlerts;}
+			set {m_DisplayAlerts = value;}
+		}
+
+		/// <summary>
+		/// There is no process to end
+		/// </summary>
+		public void Quit()
+		{
+		}
+
 		Workbooks m_Workbooks = new Workbooks();
 		bool m_Visible = false;
+		bool m_DisplayAlerts = true;
 	}
 
 	public class ApplicationClass : Application
