@@ -233,18 +233,15 @@ namespace Prinelix.DataExportControl
 			// Check that data source and destination types have been set
 			if (m_DestinationType == DestinationTypes.Unspecified && m_SourceType == SourceTypes.Unspecified)
 			{
-				Exception e = new Exception("No valid data source set, and destination type unspecified");
-				throw e;
+				throw new Exception("No valid data source set, and destination type unspecified");
 			}
 			if (m_DestinationType == DestinationTypes.Unspecified)
 			{
-				Exception e = new Exception("Destination type unspecified");
-				throw e;
+				throw new Exception("Destination type unspecified");
 			}
 			if (m_SourceType == SourceTypes.Unspecified)
 			{
-				Exception e = new Exception("No valid data source set");
-				throw e;
+				throw new Exception("No valid data source set");
 			}
 
 			// Determine the type of source, and type of destination, and call
@@ -546,7 +543,6 @@ namespace Prinelix.DataExportControl
 				{
 					foreach (Column c in m_Columns)
 					{
-						s = c.DestinationName;
 						// The sheet column comes from Position + 1, not from the order of the
 						// collection, so Position 0 is column A. Two columns with the same
 						// Position write to the same cell.
